@@ -150,6 +150,7 @@ public class PlayerSelection_Script : MonoBehaviour {
 
     void PlayButton()
     {
+        PlayerPrefs.SetInt("GO" + (BIKEIndex + 1), 1);
         levelSelection.SetActive(true);
         selectionbikes.SetActive(false);
 
