@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class PlayerAnimator : SplineAnimator
 {
-    public float factor = 0.01f;
+    public float factor = 0.003f;
 
     void FixedUpdate()
     {
