@@ -32,7 +32,7 @@ public class Spline : MonoBehaviour
 
     public Quaternion GetOrientationOnSpline(float t)
     {
-        int i = Segment(t, out float along);
+        int i = Segment(t, out _);
         return Quaternion.LookRotation(nodes[i + 1].position - nodes[i].position);
     }
 
