@@ -57,6 +57,8 @@ public class PlayerSelection_Script : MonoBehaviour {
 
         if (Input.GetKeyUp(KeyCode.Escape)) {
             gameObject.SetActive(false);
+            selectionbikes.SetActive(false);
+            Menu.SetActive(true);
         }
         // Shows only the mesh for the current index. BIKEMeshObjs needs at least four entries. An
         // index above 3 leaves the meshes as they were.

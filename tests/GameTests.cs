@@ -84,7 +84,7 @@ public class GameTests
     }
 
     [Fact]
-    public void BackShowsTheMenuAndEscapeClosesTheScreen()
+    public void BackAndEscapeCloseTheScreenAndShowTheMenu()
     {
         Tap("Back");
         Assert.True(Shown("Menu") && !Shown("PlayerSelection") && !Shown("Selection Bikes"));
@@ -92,7 +92,7 @@ public class GameTests
         SceneManager.LoadScene("Menu");
         Engine.ReleaseKey(KeyCode.Escape);
         Engine.RunFrames(1);
-        Assert.False(Shown("PlayerSelection"));
+        Assert.True(Shown("Menu") && !Shown("PlayerSelection") && !Shown("Selection Bikes"));
     }
 
     [Fact]
