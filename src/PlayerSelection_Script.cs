@@ -168,11 +168,6 @@ public class PlayerSelection_Script : MonoBehaviour {
         if (BIKEIndex > BIKEMeshObjs.Length - 1)
             BIKEIndex = 0;
 
-        for (int i = 0; i <= BIKEMeshObjs.Length - 1; i++)
-        {
-           
-        }
-
         // Only the new mesh is turned on here. Update hides the others on the next frame.
         BIKEMeshObjs[BIKEIndex].SetActive(true);
 
@@ -188,9 +183,6 @@ public class PlayerSelection_Script : MonoBehaviour {
         // Wraps below 0 to the last mesh; with four meshes, index 0 goes to 3.
         if (BIKEIndex < 0)
             BIKEIndex = BIKEMeshObjs.Length - 1;
-
-        for (int i = 0; i <= BIKEMeshObjs.Length - 1; i++) {
-        }
 
         BIKEMeshObjs[BIKEIndex].SetActive(true);
 
