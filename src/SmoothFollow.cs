@@ -121,8 +121,7 @@ public class SmoothFollow : MonoBehaviour
 
         // Set the height of the camera
 
-        Vector3 vc = new Vector3(transform.position.x, currentHeight, transform.position.z);
-        transform.position =vc;
+        transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
         // Always look at the target
         if (target.GetComponent<Rigidbody>()) {
             transform.LookAt(target.GetComponent<Rigidbody>().worldCenterOfMass + Vector3.up * height * targetHeightRatio);

@@ -110,7 +110,6 @@ public class Start_timer : MonoBehaviour
 	}
 	void OnGUI ()
 	{		
-		int GUIDepth = 0;
 		// Scales drawing from the 1024×768 design size. On 2048×1536 both scales are 2, so label
 		// rectangles stay in design units.
 		scale.x = Screen.width/originalWidth; // calculate hor scale
